@@ -19,9 +19,9 @@ namespace Tasker
             StartPosition = FormStartPosition.CenterParent;
             Font = new System.Drawing.Font("Segoe UI", 9.5f);
             Build();
-            // Build must run first: Refresh_ writes into _txt, which only appears on screen once
+            // Build must run first: RefreshSummary writes into _txt, which only appears on screen once
             // Build has placed it in the layout.
-            Refresh_();
+            RefreshSummary();
         }
 
         private void Build()
@@ -51,7 +51,7 @@ namespace Tasker
             _notes.Text = _day.Notes;
             // Every keystroke writes the notes back into the day and rebuilds the whole summary,
             // so the summary always reflects the current notes.
-            _notes.TextChanged += (_, _) => { _day.Notes = _notes.Text; Refresh_(); };
+            _notes.TextChanged += (_, _) => { _day.Notes = _notes.Text; RefreshSummary(); };
             tbl.Controls.Add(_notes, 0, 2);
 
             // Controls flow right to left, so close, added first, sits at the far right and copy
@@ -74,7 +74,7 @@ namespace Tasker
             return b;
         }
 
-        private void Refresh_()
+        private void RefreshSummary()
         {
             // Rebuilding the summary replaces its text, which would reset the caret; the old
             // position is kept so the user's place survives each keystroke in the notes.
