@@ -69,9 +69,7 @@ namespace Tasker
 
         private static Button MakeButton(string text, int width)
         {
-            var b = new Button { Text = text, Width = width, Height = 30, FlatStyle = FlatStyle.System };
-            b.Margin = new Padding(6, 0, 0, 0);
-            return b;
+            return new Button { Text = text, Width = width, Height = 30, FlatStyle = FlatStyle.System, Margin = new Padding(6, 0, 0, 0) };
         }
 
         private void RefreshSummary()
